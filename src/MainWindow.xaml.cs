@@ -6,8 +6,6 @@ using BuildDeployer.Console;
 using BuildDeployer.ViewModel;
 using RSG.Base.Configuration;
 using RSG.Editor.Controls;
-using RSG.Editor.Controls.Dock;
-using RSG.Editor.View;
 
 namespace BuildDeployer
 {
