@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using BuildDeployer.Console;
 using Xunit;
 
 namespace BuildDeployer.Tests
@@ -47,6 +48,32 @@ namespace BuildDeployer.Tests
             BuildUtils.runDeply(Path.Combine(_Root, "orbis_dev_ng_108"));
 
             Assert.False(File.Exists(script + ".ran"));
+        }
+
+        [Fact]
+        public void ConsoleInit_ReadsTheDefaultDevkitFromTheControlTool()
+        {
+            // Under Mono on Linux the tool's Windows path lies below the current directory.
+            string tool = Path.Combine(_Root, "c:/Program Files (x86)/SCE/ORBIS/Tools/Target Manager Server/bin/orbis-ctrl.exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(tool));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "orbis-ctrl.exe"), tool);
+            SetRunBit(tool);
+            File.WriteAllText(tool + ".config", "<configuration><appSettings><add key=\"default\" value=\"127.0.0.1\"/>"
+                + "<add key=\"info\" value=\"SDK 9.000\"/><add key=\"name\" value=\"devkit-test\"/></appSettings></configuration>");
+            string current = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(_Root);
+                ConsoleUtils.Init();
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+            }
+
+            Assert.Equal("127.0.0.1", ConsoleUtils.IP_Default_Orbis.Trim());
+            Assert.Equal("SDK 9.000", ConsoleUtils.SDK_Orbis.Trim());
+            Assert.Equal("devkit-test", ConsoleUtils.IP_Name_Orbis.Trim());
         }
     }
 }
