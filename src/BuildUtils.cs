@@ -74,7 +74,8 @@ namespace BuildDeployer
             {
                 foreach (var item in directories)
                 {
-                    return findValidDirs(item, ++currentDepth, validDir: validDir);                    
+                    validDir = findValidDirs(item, currentDepth + 1, validDir: validDir);
+                    if (validDir != null) break;
                 }
             }
             return validDir;
