@@ -1,6 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
+using BuildDeployer.Command;
 using BuildDeployer.Console;
 using Xunit;
 
@@ -26,7 +26,7 @@ namespace BuildDeployer.Tests
 
         private static string SetRunBit(string path)
         {
-            Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
+            ExecuteCommand.runCmd("chmod", "+x \"" + path + "\"");
             return path;
         }
 
