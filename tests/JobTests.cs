@@ -75,5 +75,20 @@ namespace BuildDeployer.Tests
             Assert.Equal("SDK 9.000", ConsoleUtils.SDK_Orbis.Trim());
             Assert.Equal("devkit-test", ConsoleUtils.IP_Name_Orbis.Trim());
         }
+
+        [Fact]
+        public void ConsoleInit_StartsWithoutTheControlTool()
+        {
+            string current = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(_Root);
+                ConsoleUtils.Init();
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+            }
+        }
     }
 }

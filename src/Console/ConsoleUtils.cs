@@ -20,14 +20,20 @@ namespace BuildDeployer.Console
         private static string ps4_runtool = "c:/Program Files (x86)/SCE/ORBIS/Tools/Target Manager Server/bin/orbis-run.exe";
 
         /// <summary>
-        /// Runs the tool three times in turn, and each run blocks until it exits.
+        /// Runs the tool three times in turn, and each run blocks until it exits. Where the tool
+        /// is not installed the fields stay empty.
         /// </summary>
         public static void Init()
         {
-            getDefaultConsoleID();
-            getConsoleInfo();
-            getConsoleName();
-            
+            try
+            {
+                getDefaultConsoleID();
+                getConsoleInfo();
+                getConsoleName();
+            }
+            catch (Win32Exception)
+            {
+            }
         }
             public static void getDefaultConsoleID()
         {
