@@ -134,8 +134,9 @@ namespace BuildDeployer
             return tempList;
         }
         /// <summary>
-        /// Only UnauthorizedAccessException is caught. On it a message box is shown and false
-        /// returned.
+        /// A share that can't be reached (not mapped, not found, no rights) shows a message box
+        /// and returns false. An unmapped drive or unreachable share comes as an unexpected Win32
+        /// error, an InvalidOperationException.
         /// </summary>
         static bool validateAccess()
         {
@@ -144,7 +145,7 @@ namespace BuildDeployer
                 
                 Directory.GetAccessControl(BuildFolder);
                 return true;
-            }catch (UnauthorizedAccessException)
+            }catch (Exception e) when (e is UnauthorizedAccessException || e is IOException || e is InvalidOperationException)
             {
                 RSG.Editor.Controls.RsMessageBox messageBox = new RSG.Editor.Controls.RsMessageBox();
                 messageBox.Text = string.Format("Unable to access Folder {0}\nPlease make sure you have permission to access this Folder",BuildFolder);
