@@ -27,6 +27,7 @@ namespace BuildDeployer.Command
             if(redirect)
                 output = process.StandardOutput.ReadToEnd();
             process.WaitForExit();
+            process.Dispose();
 
             return output;
         }
