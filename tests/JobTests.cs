@@ -30,6 +30,21 @@ namespace BuildDeployer.Tests
             return path;
         }
 
+        // Under Mono on Linux the tool's Windows path lies below the current directory.
+        private void InitConsoleInRoot()
+        {
+            string current = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(_Root);
+                ConsoleUtils.Init();
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+            }
+        }
+
         [Fact]
         public void Deploy_RunsTheBankreleaseScriptBelowTheBuildAndWaitsForIt()
         {
@@ -53,23 +68,13 @@ namespace BuildDeployer.Tests
         [Fact]
         public void ConsoleInit_ReadsTheDefaultDevkitFromTheControlTool()
         {
-            // Under Mono on Linux the tool's Windows path lies below the current directory.
             string tool = Path.Combine(_Root, "c:/Program Files (x86)/SCE/ORBIS/Tools/Target Manager Server/bin/orbis-ctrl.exe");
             Directory.CreateDirectory(Path.GetDirectoryName(tool));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "orbis-ctrl.exe"), tool);
             SetRunBit(tool);
             File.WriteAllText(tool + ".config", "<configuration><appSettings><add key=\"default\" value=\"127.0.0.1\"/>"
                 + "<add key=\"info\" value=\"SDK 9.000\"/><add key=\"name\" value=\"devkit-test\"/></appSettings></configuration>");
-            string current = Directory.GetCurrentDirectory();
-            try
-            {
-                Directory.SetCurrentDirectory(_Root);
-                ConsoleUtils.Init();
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(current);
-            }
+            InitConsoleInRoot();
 
             Assert.Equal("127.0.0.1", ConsoleUtils.IP_Default_Orbis.Trim());
             Assert.Equal("SDK 9.000", ConsoleUtils.SDK_Orbis.Trim());
@@ -79,16 +84,7 @@ namespace BuildDeployer.Tests
         [Fact]
         public void ConsoleInit_StartsWithoutTheControlTool()
         {
-            string current = Directory.GetCurrentDirectory();
-            try
-            {
-                Directory.SetCurrentDirectory(_Root);
-                ConsoleUtils.Init();
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(current);
-            }
+            InitConsoleInRoot();
         }
     }
 }
