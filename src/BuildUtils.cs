@@ -28,7 +28,7 @@ namespace BuildDeployer
         public static string BuildFolder = "N:/RALVERIX/Builds/GTA5/";
         static Build build = Build.orbis;
         /// <summary>
-        /// Picks the deploy script name: with bankrelease, runDeply searches for
+        /// Picks the deploy script name: with bankrelease, runDeploy searches for
         /// DeployOrbis_bankrelease.bat.
         /// </summary>
         static Platform platform = Platform.bankrelease;
@@ -42,7 +42,7 @@ namespace BuildDeployer
         /// Searches the whole tree under dir and runs the first match, blocking until it exits.
         /// With no match nothing runs.
         /// </summary>
-        static public void runDeply(string dir)
+        static public void runDeploy(string dir)
         {
             FileInfo[] files = new DirectoryInfo(dir).GetFiles(string.Format("DeployOrbis_{0}.bat",platform.ToString()), SearchOption.AllDirectories);
             if (files.Length >0)

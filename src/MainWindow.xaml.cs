@@ -89,7 +89,7 @@ namespace BuildDeployer
 
   /// <summary>
   /// The button's DataContext is its BuildFiles row from the template, whose m_Path goes to
-  /// runDeply.
+  /// runDeploy.
   /// </summary>
   private void Button_Deploy(object sender, RoutedEventArgs e)
   {
@@ -103,7 +103,7 @@ namespace BuildDeployer
       var buildPath = c as BuildFiles;
 
 
-      BuildUtils.runDeply(buildPath.m_Path); 
+      BuildUtils.runDeploy(buildPath.m_Path); 
       
   }
 

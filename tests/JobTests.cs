@@ -50,7 +50,7 @@ namespace BuildDeployer.Tests
         {
             string script = WriteScript("orbis_dev_ng_108/a/b/DeployOrbis_bankrelease.bat");
 
-            BuildUtils.runDeply(Path.Combine(_Root, "orbis_dev_ng_108"));
+            BuildUtils.runDeploy(Path.Combine(_Root, "orbis_dev_ng_108"));
 
             Assert.True(File.Exists(script + ".ran"));
         }
@@ -60,7 +60,7 @@ namespace BuildDeployer.Tests
         {
             string script = WriteScript("orbis_dev_ng_108/DeployOrbis_beta.bat");
 
-            BuildUtils.runDeply(Path.Combine(_Root, "orbis_dev_ng_108"));
+            BuildUtils.runDeploy(Path.Combine(_Root, "orbis_dev_ng_108"));
 
             Assert.False(File.Exists(script + ".ran"));
         }
